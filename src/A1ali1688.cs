@@ -233,7 +233,8 @@ namespace lansalor
                 MatchCollection mc = Regex.Matches(newtext, regex_cshtm2_1, RegexOptions.IgnoreCase);
                 for (int j = 0; j < mc.Count; j++)
                 {
-                    int iz = mc[j].Value.Length; iz--;
+                    // The "<tld>" marker at the end of the match is cut off.
+                    int iz = mc[j].Value.Length - "<tld>".Length;
                     // The address is skipped if js2_2 already contains it, so each description
                     // page is fetched once.
                     if (iz > 5 && ("1" + mc[j].Value).IndexOf("http") > 0 && js2_2.IndexOf(mc[j].Value.Substring(0, iz)) < 1)

@@ -228,9 +228,9 @@ namespace lansalor
                     for (int i = 0; i < matches1.Count; i++)
                     {
                         // Main photos are taken only from sale-property blocks, and only when the
-                        // page address is on taobao.com. Any other shop yields an empty group A.
+                        // page address is on tmall.com.
                         if ((matches1[i].Value.IndexOf("J_TSaleProp") > 0)
-                            && (url.IndexOf("taobao.com") > 0)
+                            && (url.IndexOf("tmall.com") > 0)
                             && (matches1[i].Value.IndexOf("cdn.com/bao/uploade") > 0))
                         {
                             ailibaba_html = ailibaba_html + matches1[i];

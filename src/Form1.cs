@@ -208,13 +208,11 @@ namespace lansalor
                 #region 调用下载
                 //将下载后的图片放到保存目录中去
                 creat_path(shcommon);
-                // A list with a single entry counts as nothing to download. int100 is one less
-                // than the entry count and is the completion target used by
-                // OnDownloadFileCompleted. Example: 5 entries give int100 = 4, so "finished" is
-                // reported after 4 completions.
-                if (pub.fie_ddr.Length > 1)
+                // int100 is the number of non-empty addresses, the completion target used by
+                // OnDownloadFileCompleted. A list without one counts as nothing to download.
+                int100 = Array.FindAll(pub.fie_ddr, s => s != "").Length;
+                if (int100 > 0)
                 {
-                    int100 = pub.fie_ddr.Length - 1;
                     prgb1.Visible = true;
                     for (int i = 0; i < pub.fie_ddr.Length; i++)
                     {
@@ -255,6 +253,11 @@ namespace lansalor
         /// <param name="zt">专用参数</param>
         public void yijianxiazai(string shtml, string url, string zt)
         {
+            //输入的保存目录先保存，再读取
+            if (tb2change == true && tb2.Text != "")
+            {
+                readandsavepath("3", tb2.Text, "GB2312");
+            }
             // Called for its side effect: it loads the saved save folder into tb2. The returned
             // value is the settings file path, not the folder.
             string path_df = readandsavepath("0", "", "gbk");//获取本地设置
@@ -265,6 +268,8 @@ namespace lansalor
                 tb2.Text = Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
             }
             #endregion
+            //下载到保存目录（nr 与 alidownload 从 lansalorset("0") 读取）
+            loadfile.lansalorset("1", tb2.Text, "");
             alidownload(shtml, url,path_df);
         }
 
@@ -679,12 +684,12 @@ namespace lansalor
         {
             string basepath = (folder + "\\").Replace("\\\\", "\\").Replace("\\\\", "\\");
             string fullBase = Path.GetFullPath(basepath);
-            if (!fullBase.EndsWith("\\"))
+            if (!fullBase.EndsWith(Path.DirectorySeparatorChar.ToString()))
             {
-                fullBase += "\\";
+                fullBase += Path.DirectorySeparatorChar;
             }
             string fullFile = Path.GetFullPath(filePath);
-            // The trailing backslash stops "C:\a" from accepting "C:\ab\x". The strict length test
+            // The trailing separator stops "C:\a" from accepting "C:\ab\x". The strict length test
             // rejects the folder itself. The comparison ignores case, as Windows paths do.
             return fullFile.Length > fullBase.Length && fullFile.StartsWith(fullBase, StringComparison.OrdinalIgnoreCase);
         }
