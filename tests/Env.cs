@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
@@ -72,22 +73,36 @@ namespace lansalor.Tests
             File.WriteAllText(Path.Combine(Lansalor, "tulaodiset.ini"), folder, Encoding.GetEncoding("GB2312"));
         }
 
-        //在界面线程上运行；消息框像用户一样回答
-        public static void Ui(Action job)
+        //所有界面都在同一个界面线程上运行（Mono 的 WindowsFormsSynchronizationContext 属于第一个界面线程）；
+        //消息框像用户一样回答
+        static readonly BlockingCollection<Action> jobs = StartUi();
+
+        static BlockingCollection<Action> StartUi()
         {
-            Exception error = null;
+            var queue = new BlockingCollection<Action>();
             var thread = new Thread(() =>
             {
                 var timer = new System.Windows.Forms.Timer { Interval = 50 };
                 timer.Tick += (s, e) => Answer();
                 timer.Start();
-                try { job(); }
-                catch (Exception ex) { error = ex; }
-                timer.Stop();
-            });
+                foreach (Action job in queue.GetConsumingEnumerable()) job();
+            }) { IsBackground = true };
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
-            thread.Join();
+            return queue;
+        }
+
+        public static void Ui(Action job)
+        {
+            Exception error = null;
+            var done = new ManualResetEventSlim();
+            jobs.Add(() =>
+            {
+                try { job(); }
+                catch (Exception ex) { error = ex; }
+                done.Set();
+            });
+            done.Wait();
             if (error != null) throw new Exception("界面线程出错", error);
         }
 
