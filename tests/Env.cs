@@ -3,6 +3,7 @@ using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
@@ -112,6 +113,14 @@ namespace lansalor.Tests
             foreach (Form f in Application.OpenForms) forms.Add(f);
             foreach (Form f in forms)
             {
+                //浏览：选“Personal”目录，按 OK
+                var tree = f.Controls.OfType<TreeView>().FirstOrDefault();
+                if (tree != null && tree.Nodes.Count > 0 && tree.Nodes[0].Nodes.Count > 0)
+                {
+                    tree.SelectedNode = tree.Nodes[0].Nodes[0];
+                    f.Controls.OfType<Button>().First(b => b.Text == "OK").PerformClick();
+                    continue;
+                }
                 FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
                 if (text == null || !f.Visible || f.DialogResult != DialogResult.None) continue;
                 Shown.Add(f.Text + "|" + text.GetValue(f));
