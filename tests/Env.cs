@@ -26,7 +26,6 @@ namespace lansalor.Tests
         public static readonly string Root = FindRoot();
         public static readonly string Lansalor = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "lansalor");
         public static readonly List<string> Shown = new List<string>();//回答过的消息框：标题|内容
-        public static DialogResult OpenFolder = DialogResult.Yes;//是否打开下载目录
         readonly Process server;
         readonly string kept = Lansalor + ".keep-" + Process.GetCurrentProcess().Id;
 
@@ -125,7 +124,7 @@ namespace lansalor.Tests
                 if (text == null || !f.Visible || f.DialogResult != DialogResult.None) continue;
                 Shown.Add(f.Text + "|" + text.GetValue(f));
                 f.DialogResult = f.Text == "版本错误" ? DialogResult.Ignore
-                    : f.Text == "下载完成！" ? OpenFolder : DialogResult.OK;
+                    : f.Text == "下载完成！" ? DialogResult.Yes : DialogResult.OK;
             }
         }
 
