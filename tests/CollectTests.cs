@@ -27,8 +27,8 @@ namespace lansalor.Tests
                 using (var form = new Form1())
                 {
                     form.Show();
-                    ((TextBox)Env.Get(form, "tb1")).Text = url;
-                    ((TextBox)Env.Get(form, "tb2")).Text = root;//输入保存目录
+                    Env.Box(form, "tb1").Text = url;
+                    Env.Box(form, "tb2").Text = root;//输入保存目录
                     string html = new A0daohang().GetHttp(url);
                     form.yijianxiazai(html, url, "");
                     Env.Pump(() => Env.Shown.Any(s => s.StartsWith("下载完成！")));

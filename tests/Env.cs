@@ -144,6 +144,11 @@ namespace lansalor.Tests
             return o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
         }
 
+        public static TextBox Box(Form1 form, string name)
+        {
+            return (TextBox)Get(form, name);
+        }
+
         public static object Call(object o, string name, params object[] args)
         {
             return o.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).Invoke(o, args);

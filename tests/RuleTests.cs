@@ -11,11 +11,6 @@ namespace lansalor.Tests
     {
         static readonly string NL = Environment.NewLine;
 
-        static TextBox Box(Form1 form, string name)
-        {
-            return (TextBox)Env.Get(form, name);
-        }
-
         //宝贝ID与目录名：A0daohang 的 get_itemid、base_item_id，Form1 的 xmulu
         [Theory]
         [InlineData("http://detail.1688.com/offer/43147456874.html", "43147456874", "1688_43147456874")]
@@ -33,8 +28,8 @@ namespace lansalor.Tests
                 using (var form = new Form1())
                 {
                     form.Show();
-                    Box(form, "tb1").Text = url;
-                    Box(form, "tb2").Text = root;
+                    Env.Box(form, "tb1").Text = url;
+                    Env.Box(form, "tb2").Text = root;
                     mulu = (string)Env.Call(form, "xmulu", "1");
                 }
             });
@@ -98,12 +93,12 @@ namespace lansalor.Tests
                 {
                     form.Show();
                     Env.Call(form, "bt2_Click", null, EventArgs.Empty);
-                    chosen = Box(form, "tb2").Text;
+                    chosen = Env.Box(form, "tb2").Text;
                 }
                 using (var form = new Form1())
                 {
                     form.Show();
-                    next = Box(form, "tb2").Text;
+                    next = Env.Box(form, "tb2").Text;
                 }
             });
             Assert.Equal(Environment.GetFolderPath(Environment.SpecialFolder.Personal), chosen);
@@ -121,10 +116,10 @@ namespace lansalor.Tests
                 using (var form = new Form1())
                 {
                     form.Show();
-                    Box(form, "tb2").Text = root;
+                    Env.Box(form, "tb2").Text = root;
                     foreach (string url in new[] { "", "http://item.jd.com/1000001.html", "http://detail.1688.com/offer/43147456874.html" })
                     {
-                        Box(form, "tb1").Text = url;
+                        Env.Box(form, "tb1").Text = url;
                         Env.Call(form, "bt3_Click", null, EventArgs.Empty);
                     }
                 }

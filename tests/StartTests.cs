@@ -16,12 +16,12 @@ namespace lansalor.Tests
             string saved = Env.NewFolder();
             Env.SaveFolder(saved);
             string shown = null;
-            Env.Ui(() => { using (var form = new Form1()) { form.Show(); shown = ((TextBox)Env.Get(form, "tb2")).Text; } });
+            Env.Ui(() => { using (var form = new Form1()) { form.Show(); shown = Env.Box(form, "tb2").Text; } });
             Assert.Equal(saved, shown);
 
             Directory.Delete(Env.Lansalor, true);
             Env.Shown.Clear();
-            Env.Ui(() => { using (var form = new Form1()) { form.Show(); shown = ((TextBox)Env.Get(form, "tb2")).Text; } });
+            Env.Ui(() => { using (var form = new Form1()) { form.Show(); shown = Env.Box(form, "tb2").Text; } });
             Assert.Equal(Environment.GetFolderPath(Environment.SpecialFolder.Desktop), shown);
             Assert.Contains(Env.Shown, s => s.StartsWith("下载注意事项：|下载程序需要服务器端"));
             Assert.Equal(0, usr.zt);
