@@ -125,7 +125,7 @@ namespace lansalor
         {
 
             String ailibaba_html_kz1 = "";
-            String ailibaba_html_kz2 = ailibaba_html;
+            String ailibaba_html_kz2 = "";
             // Pages without "jpg" or the image host return an empty string.
             if (ailibaba_html.IndexOf("jpg") < 0 && ailibaba_html.IndexOf("c.aliimg.com") < 0)
             {
@@ -143,8 +143,7 @@ namespace lansalor
                     {
                         if (mc_kz1[kz].Value.IndexOf(get_itemid(url)) > 0 && mc_kz1[kz].Value.IndexOf("c.aliimg.com") > 0 && mc_kz1[kz].Value.IndexOf("jpg") > 0)
                         {
-                            // Matching blocks are added after the whole input page, so the result
-                            // holds the page plus those blocks.
+                            // Only the matching blocks make up the result.
                             ailibaba_html_kz2 = ailibaba_html_kz2 + mc_kz1[kz];
                         }
                     }

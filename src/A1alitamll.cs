@@ -149,9 +149,9 @@ namespace lansalor
         {
             //受否有阿里大图片===找最大图百分之50====c.aliimg.com
             string all = "";
-            // This is the fallback gallery search. all1 starts as the whole page, and matching
-            // <ul> blocks are appended to it, so the result is the full page plus those blocks.
-            string all1 = ailibaba_html;
+            // This is the fallback gallery search. Matching <ul> blocks are appended to all1, so
+            // the result is those blocks only.
+            string all1 = "";
             if (ailibaba_html.IndexOf("jpg") < 0 && ailibaba_html.IndexOf("cdn.com/imgextra") < 0)
             { all = ""; all1 = ""; }
             if (ailibaba_html.IndexOf("cdn.com/imgextra") > 0 || ailibaba_html.IndexOf("c.aliimg.com") > 0)
@@ -190,7 +190,7 @@ namespace lansalor
             { bailibaba_html = ""; }
             // The first thumbnail list is taken only when it has imgextra jpgs. Otherwise the
             // search falls through to beiyong, using the page with that block removed.
-            string index = "<ul id=\"J_UlThum\"</i>(.|\\n)*(</ul>)+?";
+            string index = "<ul id=\"J_UlThum(.|\\n)*(</ul>)+?";
             MatchCollection matches = Regex.Matches(bailibaba_html1, index, RegexOptions.IgnoreCase);
             if (matches.Count > 0)
             {

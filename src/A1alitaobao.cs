@@ -149,7 +149,7 @@ namespace lansalor
         public string beiyong(string ailibaba_html, string url)
         {
             string beiy = "";
-            string shtml = ailibaba_html;
+            string shtml = "";
             if (ailibaba_html.IndexOf("jpg") < 0 && ailibaba_html.IndexOf("cdn.com/imgextra") < 0)
             {
                 beiy = "";
@@ -198,7 +198,7 @@ namespace lansalor
                 Modified7 = "";
             }
 
-            string pattenA = "<ul id=\"J_UlThum\"</i>(.|\n)*(</ul>)+?";//只匹配01
+            string pattenA = "<ul id=\"J_UlThum(.|\n)*(</ul>)+?";//只匹配01
             MatchCollection mitemA = Regex.Matches(newhtml1, pattenA, RegexOptions.IgnoreCase);
             //匹配出标签
             if (mitemA.Count > 0

@@ -67,6 +67,22 @@ namespace lansalor.Tests
             Assert.Equal(names, new A1alitamll().Save_filename(kept, "B展示主图"));
         }
 
+        //页面没有展示图列表时，展示图只取含本宝贝ID的列表，页面上别的图片不要
+        [Fact]
+        public void Display_pictures_without_their_list_come_from_this_items_lists()
+        {
+            string url = "http://detail.1688.com/offer/43147456874.html";
+            string page = "<div><img src=\"http://img.alicdn.com/imgextra/i4/TB2DianZhaoLongFileNameXXXXXX.jpg\"></div>"//店招
+                + "<ul><li><img src=\"http://i00.c.aliimg.com/img/ibank/2015/101/43147456874/a1.jpg\"></li></ul>";
+            string kept = "http://i00.c.aliimg.com/img/ibank/2015/101/43147456874/a1.jpg";
+            var ali1688 = new A1ali1688();
+            var taobao = new A1alitaobao();
+            var tmall = new A1alitamll();
+            Assert.Equal(kept, ali1688.jpg_to_url(ali1688.B_zhanshi(page, url)));
+            Assert.Equal(kept, taobao.jpg_to_url(taobao.B_zhanshi(page, url)));
+            Assert.Equal(kept, tmall.jpg_to_url(tmall.B_zhanshi(page, url)));
+        }
+
         //描述里链接到别的宝贝的内容去掉，本宝贝和页内链接留下
         [Fact]
         public void Description_links_to_other_items_are_dropped()
