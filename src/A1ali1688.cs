@@ -453,7 +453,7 @@ namespace lansalor
             // A quote is put before ")" so addresses inside CSS url(...) end where the bracket is.
             newtext = newtext.Replace(")", "\")");
           
-            if (newtext.IndexOf("http") > 0)
+            if (newtext.IndexOf("http") >= 0)
                 {
                       // Each match runs from "http" to the first quote, '^' or whitespace. The
                       // last character is then dropped.
@@ -489,7 +489,7 @@ namespace lansalor
                                 // Keeps hosted gallery pictures or names longer than 25
                                 // characters. Pictures whose file name is already in the list are
                                 // skipped. The "aobaocdn" check also matches "taobaocdn".
-                                bool istrue = (mcl.IndexOf("aliimg.com/img/ibank") > 0 || stjs > 25 || mcl.IndexOf("aobaocdn.com/imgextra") > 0) && fd.IndexOf(jpgtofilename(st)) < 1;
+                                bool istrue = (mcl.IndexOf("aliimg.com/img/ibank") > 0 || stjs > 25 || mcl.IndexOf("aobaocdn.com/imgextra") > 0) && fd.IndexOf("/" + jpgtofilename(st)) < 1;
                                 istrue = istrue && st.IndexOf(".alicdn.com/tps") < 0;
                                 istrue = istrue && st.IndexOf("taobaocdn.com/app") < 0;
                                 istrue = istrue && st.Length < 500;

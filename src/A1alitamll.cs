@@ -489,7 +489,7 @@ namespace lansalor
             // Adding a quote before each ")" lets an address written as url(...) end at a quote,
             // so the regex below can find its end.
             newtext = newtext.Replace(")", "\")");
-            if (newtext.IndexOf("http") > 0)
+            if (newtext.IndexOf("http") >= 0)
             {
                 string strRegex1 = "http(.*?)['\"^\\s]";
                 MatchCollection matches1 = Regex.Matches(newtext, strRegex1, RegexOptions.IgnoreCase);
@@ -538,7 +538,7 @@ namespace lansalor
                             bool ddd =(jpglist.IndexOf("aliimg.com/img/ibank") > 0
                                 || jgs > 25
                                     || jpglist.IndexOf("aobaocdn.com/imgextra") > 0)
-                                   && str.IndexOf(jpgtofilename(srt)) < 1;
+                                   && str.IndexOf("/" + jpgtofilename(srt)) < 1;
                             // Decorative images from shop asset and app hosts, and summary
                             // thumbnails, are excluded.
                             ddd = ddd && srt.IndexOf(".alicdn.com/tps") < 0;

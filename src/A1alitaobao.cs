@@ -525,7 +525,7 @@ namespace lansalor
 
             // Putting a quote before each ")" ends a CSS url(...) match at the parenthesis.
             newtext = newtext.Replace(")", "\")");
-            if (newtext.IndexOf("http") > 0)
+            if (newtext.IndexOf("http") >= 0)
             {
                 string doc_baseurl = "http(.*?)['\"^\\s]";
                 MatchCollection Matchesm = Regex.Matches(newtext, doc_baseurl, RegexOptions.IgnoreCase);
@@ -575,7 +575,7 @@ namespace lansalor
                             if ((str3.IndexOf("aliimg.com/img/ibank") > 0
                             || (jkk > 25)
                             || str3.IndexOf("aobaocdn.com/imgextra") > 0)//取自淘宝stat-resource
-                            && (miao1.IndexOf(jpgtofilename(doc_baseurl2))) < 1
+                            && (miao1.IndexOf("/" + jpgtofilename(doc_baseurl2))) < 1
                                && (doc_baseurl2.IndexOf(".alicdn.com/tps")) < 0
                                && (doc_baseurl2.IndexOf("taobaocdn.com/app")) < 0
                                && (doc_baseurl2.Length) < 500

@@ -499,7 +499,7 @@ namespace lansalor
             // A ")" becomes "\")" so that an address inside url(...) ends with a quote the pattern
             // below can stop at.
             newtext = newtext.Replace(")", "\")");
-            if (newtext.IndexOf("http") > 0)
+            if (newtext.IndexOf("http") >= 0)
             {
                 string newpat = "http(.*?)['\"^\\s]";
                 MatchCollection col = Regex.Matches(newtext, newpat, RegexOptions.IgnoreCase);
@@ -540,7 +540,7 @@ namespace lansalor
                             bool newturstrboo = (newx123.IndexOf("aliimg.com/img/ibank") > 0 //店铺首页装修图片
                                 || aa123iii > 25 //图片名很大
                                 || newx123.IndexOf("aobaocdn.com/imgextra") > 0 //细节图片
-                                ) && newstr.IndexOf(jpgtofilename(jpginfo)) < 1;
+                                ) && newstr.IndexOf("/" + jpgtofilename(jpginfo)) < 1;
                             newturstrboo = newturstrboo && jpginfo.IndexOf(".alicdn.com/tps") < 0;//运营平台配置文件
                             newturstrboo = newturstrboo && jpginfo.IndexOf("taobaocdn.com/app") < 0; //手机端
                             // Addresses of 500 characters or more are dropped.

@@ -230,7 +230,7 @@ namespace lansalor
             string jpg_to_url = "";
 
             newtext = newtext.Replace(")", "\")");     
-            if (newtext.IndexOf("http") > 0)
+            if (newtext.IndexOf("http") >= 0)
             {
                 string doc_baseurl = "http(.*?)['\"^\\s]";
                 MatchCollection Matchesm = Regex.Matches(newtext, doc_baseurl, RegexOptions.IgnoreCase);
@@ -266,7 +266,7 @@ namespace lansalor
                             //只提取长度大于
                             //取自阿里巴巴
                             if ((str3.IndexOf("aliimg.com/img/ibank") > 0 || (jkk > 25) || str3.IndexOf("aobaocdn.com/imgextra") > 0)//取自淘宝stat-resource
-                                && (jpg_to_url.IndexOf(jpgtofilename(doc_baseurl2))) < 1
+                                && (jpg_to_url.IndexOf("/" + jpgtofilename(doc_baseurl2))) < 1
                                 && (doc_baseurl2.IndexOf(".alicdn.com/tps")) < 0
                                 && (doc_baseurl2.IndexOf("taobaocdn.com/app")) < 0
                                 && (doc_baseurl2.Length) < 500

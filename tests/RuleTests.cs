@@ -65,6 +65,12 @@ namespace lansalor.Tests
             Assert.Equal(names, new A1ali1688().Save_filename(kept, "B展示主图"));
             Assert.Equal(names, new A1alitaobao().Save_filename(kept, "B展示主图"));
             Assert.Equal(names, new A1alitamll().Save_filename(kept, "B展示主图"));
+            //文本以图片地址开头
+            string bare = html.Substring("<img src=\"".Length);
+            Assert.Equal(kept, new A1ali1688().jpg_to_url(bare));
+            Assert.Equal(kept, new A1alitaobao().jpg_to_url(bare));
+            Assert.Equal(kept, new A1alitamll().jpg_to_url(bare));
+            Assert.Equal(kept + NL, loadfile.jpg_to_url(bare));
         }
 
         //页面没有展示图列表时，展示图只取含本宝贝ID的列表，页面上别的图片不要
