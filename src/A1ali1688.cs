@@ -236,7 +236,7 @@ namespace lansalor
                     int iz = mc[j].Value.Length - "<tld>".Length;
                     // The address is skipped if js2_2 already contains it, so each description
                     // page is fetched once.
-                    if (iz > 5 && ("1" + mc[j].Value).IndexOf("http") > 0 && js2_2.IndexOf(mc[j].Value.Substring(0, iz)) < 1)
+                    if (iz > 5 && ("1" + mc[j].Value).IndexOf("http") > 0 && js2_2.IndexOf(mc[j].Value.Substring(0, iz)) < 0)
                     {
 
                         js2_2 = js2_2 + mc[j].Value.Substring(0, iz);

@@ -259,7 +259,7 @@ namespace lansalor
                     lj = lj - 1;//截取长度
                     // Prefixing "1" lets an address that begins with "http" pass the "> 0" test.
                     // The httplist check stops the same description page from being fetched twice.
-                    if (lj > 5 && ("1" + amatches[i].Value).IndexOf("http") > 0 && httplist.IndexOf(amatches[i].Value.Substring(0, lj)) < 1)
+                    if (lj > 5 && ("1" + amatches[i].Value).IndexOf("http") > 0 && httplist.IndexOf(amatches[i].Value.Substring(0, lj)) < 0)
                     {
                         httplist = httplist + amatches[i].Value.Substring(0, lj);
                         rr = amatches[i].Value.Substring(0, lj);

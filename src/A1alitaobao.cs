@@ -271,7 +271,7 @@ namespace lansalor
                     iaa--;
                     if (iaa > 5
                         && ("1" + Matchesm[index].Value).IndexOf("http") > 0
-                        && urlscou1.IndexOf(Matchesm[index].Value.Substring(0, iaa)) < 1)//不能为空而且长度大于5
+                        && urlscou1.IndexOf(Matchesm[index].Value.Substring(0, iaa)) < 0)//不能为空而且长度大于5
                     {
 
                         urlscou1 = urlscou1 + Matchesm[index].Value.Substring(0, iaa);

@@ -458,7 +458,7 @@ namespace lansalor
                     // newx accumulates every address already fetched, so a repeated address is
                     // requested only once. The "1" prefix makes IndexOf("http") > 0 true even when
                     // the match starts with "http".
-                    if (aa123ii > 5 && ("1" + col[i].Value).IndexOf("http") > 0 && newx.IndexOf(col[i].Value.Substring(0, aa123ii)) < 1)
+                    if (aa123ii > 5 && ("1" + col[i].Value).IndexOf("http") > 0 && newx.IndexOf(col[i].Value.Substring(0, aa123ii)) < 0)
                     {
                         newx += col[i].Value.Substring(0, aa123ii);
                         newcontent = col[i].Value.Substring(0, aa123ii);
