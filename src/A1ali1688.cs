@@ -320,11 +320,10 @@ namespace lansalor
                 // Takes everything after "id=". The later cut at the next '&' then leaves "123".
                 itemid = url.Substring(indexofc + 4, url.Length - indexofc - 4);
             }
-            // If no id is found, the result is "&", not null. A one-character id also keeps its
-            // trailing '&', because the cut only happens when nn2 > 1.
+            // If no id is found, the result is "", not null.
             itemid = itemid + "&";
             int nn2 = itemid.IndexOf("&");
-            if (nn2 > 1)
+            if (nn2 >= 0)
             {
                 itemid = itemid.Substring(0, nn2);
             }

@@ -337,10 +337,10 @@ namespace lansalor
                 itemid = url.Substring(sss + 4, url.Length - sss - 4);
             }
             // Appending "&" guarantees a terminator for the cut below. When no id is present, the
-            // result is "&" itself.
+            // result is "".
             itemid = itemid + "&";
             int ss = itemid.IndexOf("&");
-            if (ss > 1)
+            if (ss >= 0)
             {
                 itemid = itemid.Substring(0, ss);
             }

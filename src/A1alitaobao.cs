@@ -360,7 +360,7 @@ namespace lansalor
             }
             Modified4 = Modified4 + "&";
             int i_one = Modified4.IndexOf("&");
-            if (i_one > 1)
+            if (i_one >= 0)
             {
                 Modified4 = Modified4.Substring(0, i_one);
             }
