@@ -15,6 +15,7 @@ namespace lansalor
     public partial class Form1 : Form
     {
         private int finishFileCount;//完成下载文件数
+        private int errFileCount;//下载失败文件数
         private int int100;//下载100%
         public int process_start;//进度条启示值
         public int process_tol;//进度总数
@@ -695,9 +696,13 @@ namespace lansalor
         }
         private void OnDownloadFileCompleted(object sender, AsyncCompletedEventArgs e)
         {
-            // Every completion is counted, failed or cancelled downloads included, because e is
-            // not examined.
+            // Every completion is counted, failed or cancelled downloads included; those are
+            // also counted in errFileCount, so the final label shows only the files downloaded.
             finishFileCount++;
+            if (e.Error != null || e.Cancelled)
+            {
+                errFileCount++;
+            }
             if (int100 > 0)
             {
                 if (finishFileCount >= int100)
@@ -708,7 +713,7 @@ namespace lansalor
                     {
                         prgb1.Value = (finishFileCount * 100) / int100;
                     }
-                    lb5.Text = " 下载完毕！" + finishFileCount.ToString() + "/" + int100.ToString();
+                    lb5.Text = " 下载完毕！" + (finishFileCount - errFileCount).ToString() + "/" + int100.ToString();
                     string openfile = (this.tb2.Text);
                     // xmulu creates the item folder and saves tb2 if it was edited, each time it
                     // is called.
@@ -934,6 +939,7 @@ namespace lansalor
             }
             this.bt3.Text = "采集";
             finishFileCount = 0;
+            errFileCount = 0;
             string url = this.tb1.Text;
             if (this.tb2.Text == "")
             {
