@@ -139,10 +139,10 @@ namespace lansalor
             bool  cc9;
             if (this.xturl.Length > 22)
             {
-                // The slash padding keeps Substring(0, 22) in range when the current browser
-                // address is shorter than 22 characters. The Length > 22 guard above does the same
+                // The slash padding keeps Substring(0, 23) in range when the current browser
+                // address is shorter than 23 characters. The Length > 22 guard above does the same
                 // for xturl.
-                cc9 = (this.xturl != "http://www.lansalor.com/ard.html" && (this.webb1.Url.ToString() + "////////////////////////////////////////").Substring(0, 22) != "http://www.lansalor.com" && this.xturl.Substring(0, 22) == "http://www.lansalor.com");
+                cc9 = (this.xturl != "http://www.lansalor.com/ard.html" && (this.webb1.Url.ToString() + "////////////////////////////////////////").Substring(0, 23) != "http://www.lansalor.com" && this.xturl.Substring(0, 23) == "http://www.lansalor.com");
                 if (cc9)
                 { 
                     //显示系统广告
