@@ -282,9 +282,6 @@ namespace lansalor
             string newpat = "";
             MatchCollection col;
 
-            File.WriteAllText(@"d:\text.txt", newtext, Encoding.GetEncoding("gbk"));
-            Process.Start(@"d:\text.txt");
-
             if (tb1.Text.IndexOf("1688.com") > 0)
             {
                 newpat = "<i.*图片可放大.*</i>(.|\\n)*(</ul>)+?";//获取标题与以下相关进行了修改
