@@ -1006,7 +1006,7 @@ namespace lansalor
                     break;
                 }
             }
-
+            reader.Close();//同时关闭文件
             return time;
         }
         private void Form1_Load_1(object sender, EventArgs e)
