@@ -90,18 +90,18 @@ namespace lansalor
      
             if (url.IndexOf("http://detail.1688.com/offer/") >= 0)
             {
-                A1ali1688 shtml = new A1ali1688();
-                    istrue = shtml.nr(strHTML, url);
+                A1ali1688 site = new A1ali1688();
+                    istrue = site.nr(strHTML, url);
             }
             else if (url.IndexOf("item.taobao.com") >= 0)
             {
-                A1alitaobao shtml = new A1alitaobao();
-                    istrue = shtml.nr(strHTML, url);
+                A1alitaobao site = new A1alitaobao();
+                    istrue = site.nr(strHTML, url);
             }
             else if (url.IndexOf("detail.tmall.com") >= 0)
             {
-                A1alitamll shtml = new A1alitamll();
-                    istrue = shtml.nr(strHTML, url);
+                A1alitamll site = new A1alitamll();
+                    istrue = site.nr(strHTML, url);
             }
             else
             {
@@ -137,18 +137,18 @@ namespace lansalor
             String s = null;
             if (url.IndexOf("http://detail.1688.com/offer/") >= 0)
             {
-                A1ali1688 shtml = new A1ali1688();
-                s = s=shtml.get_baselink(url);
+                A1ali1688 site = new A1ali1688();
+                s = site.get_baselink(url);
             }
             else if (url.IndexOf("item.taobao.com") >= 0)
             {
-                A1alitaobao shtml = new A1alitaobao();
-                s = s = shtml.get_baselink(url);
+                A1alitaobao site = new A1alitaobao();
+                s = site.get_baselink(url);
             }
             else if (url.IndexOf("detail.tmall.com") >= 0)
             {
-                A1alitamll shtml = new A1alitamll();
-                s = s = shtml.get_baselink(url);
+                A1alitamll site = new A1alitamll();
+                s = site.get_baselink(url);
             }
             else
             {
@@ -167,18 +167,18 @@ namespace lansalor
 
             if (url.IndexOf("http://detail.1688.com/offer/") >= 0)
             {
-                A1ali1688 shtml = new A1ali1688();
-               s = s=shtml.get_itemid(url);
+                A1ali1688 site = new A1ali1688();
+               s = site.get_itemid(url);
             }
             else if (url.IndexOf("item.taobao.com") >= 0)
             {
-                A1alitaobao shtml = new A1alitaobao();
-                s = s = shtml.get_itemid(url);
+                A1alitaobao site = new A1alitaobao();
+                s = site.get_itemid(url);
             }
             else if (url.IndexOf("detail.tmall.com") >= 0)
             {
-                A1alitamll shtml = new A1alitamll();
-                s = s= shtml.get_itemid(url);
+                A1alitamll site = new A1alitamll();
+                s = site.get_itemid(url);
             }
             else
             {
