@@ -475,7 +475,7 @@ namespace lansalor
                                 MatchCollection mc_isnew = Regex.Matches(jpgtofilename(st), regex_cm_isnew, RegexOptions.IgnoreCase);
                                 if (mc_isnew.Count > 0)
                                 {
-                                    regex_cm_isnew = mc_isnew[0].Value.ToString() + "jjjjjjj";
+                                    regex_cm_isnew = mc_isnew[0].Value + "jjjjjjj";
                                     // An extra dotted token of 4 to 15 characters is removed when
                                     // it holds "Q90", "x" or "jpg". Example: "abc.60x60.jpg"
                                     // becomes "abc.jpg".

@@ -521,7 +521,7 @@ namespace lansalor
                             MatchCollection matches2 = Regex.Matches(jpgtofilename (srt ), strRegex2, RegexOptions.IgnoreCase);
                             if (matches2.Count > 0)
                             {
-                                strRegex2 = matches2[0].Value.ToString()+ "jjjjjjj";
+                                strRegex2 = matches2[0].Value+ "jjjjjjj";
                                 if (strRegex2.IndexOf("Q90") >= 0 || strRegex2.IndexOf("x") >= 0 || strRegex2.IndexOf("jpg") >= 0)
                                 {
                                     

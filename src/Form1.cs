@@ -288,7 +288,7 @@ namespace lansalor
 
                 col = Regex.Matches(newtext, newpat, RegexOptions.IgnoreCase);
                 if (col.Count > 0)
-                    newxhtm += col[0].Value.ToString();
+                    newxhtm += col[0].Value;
             }
             else if(tb1.Text.IndexOf("taobao.com") > 0)
             {
@@ -296,7 +296,7 @@ namespace lansalor
 
                 col = Regex.Matches(newtext, newpat, RegexOptions.IgnoreCase);
                 if (col.Count > 0)
-                    newxhtm += col[0].Value.ToString();               
+                    newxhtm += col[0].Value;               
             }
             else if (tb1.Text.IndexOf("tmall.com") > 0)
             {
@@ -304,7 +304,7 @@ namespace lansalor
 
                 col = Regex.Matches(newtext, newpat, RegexOptions.IgnoreCase);
                 if (col.Count > 0)
-                    newxhtm += col[0].Value.ToString();
+                    newxhtm += col[0].Value;
             }
 
             if (newxhtm.IndexOf("</ul>") > 0)
@@ -520,7 +520,7 @@ namespace lansalor
                             MatchCollection col1 = Regex.Matches(jpgtofilename(jpginfo), newpat1, RegexOptions.IgnoreCase);
                             if (col1.Count > 0)
                             {
-                                newpat1 = col1[0].Value.ToString() + "jjjjjjj";
+                                newpat1 = col1[0].Value + "jjjjjjj";
                                 if (newpat1.IndexOf("Q90") >= 0 || newpat1.IndexOf("x") >= 0 || newpat1.IndexOf("jpg") >= 0)
                                 {
                                     // The first ".name." segment of 4 to 15 word characters in the
@@ -1086,7 +1086,7 @@ namespace lansalor
             }
             int v1 = 0;
             int v2 = 0;
-            string tom0 = tb1.Text.ToString();
+            string tom0 = tb1.Text;
             string tomnew = tom0;
             if(tomnew.Length > 500)
             {
@@ -1264,7 +1264,7 @@ namespace lansalor
                     mo.Dispose();
                 }
             }
-            return cpuInfo.ToString();
+            return cpuInfo;
         }
         public string GetHardDiskID()
         {

@@ -254,7 +254,7 @@ namespace lansalor
                             MatchCollection mitemc = Regex.Matches(jpgtofilename(doc_baseurl2), pattenc, RegexOptions.IgnoreCase);
                             if (mitemc.Count > 0)
                             {
-                                pattenc = (mitemc[0].Value).ToString() + "jjjjjjj";
+                                pattenc = mitemc[0].Value + "jjjjjjj";
                                 if (pattenc.IndexOf("Q90") >= 0
                                     || pattenc.IndexOf("x") >= 0
                                     || pattenc.IndexOf("jpg") >= 0)
