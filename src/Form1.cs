@@ -136,14 +136,14 @@ namespace lansalor
                 return;
             }
            
-            bool  cc9;
+            bool  showad;
             if (this.xturl.Length > 22)
             {
                 // The slash padding keeps Substring(0, 23) in range when the current browser
                 // address is shorter than 23 characters. The Length > 22 guard above does the same
                 // for xturl.
-                cc9 = (this.xturl != "http://www.lansalor.com/ard.html" && (this.webb1.Url.ToString() + "////////////////////////////////////////").Substring(0, 23) != "http://www.lansalor.com" && this.xturl.Substring(0, 23) == "http://www.lansalor.com");
-                if (cc9)
+                showad = (this.xturl != "http://www.lansalor.com/ard.html" && (this.webb1.Url.ToString() + "////////////////////////////////////////").Substring(0, 23) != "http://www.lansalor.com" && this.xturl.Substring(0, 23) == "http://www.lansalor.com");
+                if (showad)
                 { 
                     //显示系统广告
                     this.webb1.Navigate(xturl);
@@ -451,21 +451,21 @@ namespace lansalor
                 MatchCollection col = Regex.Matches(newtext, newpat, RegexOptions.IgnoreCase);
                 for (int i = 0; i < col.Count; i++)
                 {
-                    int aa123ii = col[i].Value.Length;
-                    aa123ii--;
+                    int len = col[i].Value.Length;
+                    len--;
                     // newx accumulates every address already fetched, so a repeated address is
                     // requested only once. The "1" prefix makes IndexOf("http") > 0 true even when
                     // the match starts with "http".
-                    if (aa123ii > 5 && ("1" + col[i].Value).IndexOf("http") > 0 && newx.IndexOf(col[i].Value.Substring(0, aa123ii)) < 0)
+                    if (len > 5 && ("1" + col[i].Value).IndexOf("http") > 0 && newx.IndexOf(col[i].Value.Substring(0, len)) < 0)
                     {
-                        newx += col[i].Value.Substring(0, aa123ii);
-                        newcontent = col[i].Value.Substring(0, aa123ii);
+                        newx += col[i].Value.Substring(0, len);
+                        newcontent = col[i].Value.Substring(0, len);
                         if (Validatedata(newcontent))
                         {
                             try
                             {
                                 //有些链接，需要根据当前链接查询第二本网页内容
-                                shtml = GetHttpWebRequest(col[i].Value.Substring(0, aa123ii));
+                                shtml = GetHttpWebRequest(col[i].Value.Substring(0, len));
                             }
                             catch
                             {
@@ -503,15 +503,15 @@ namespace lansalor
                 MatchCollection col = Regex.Matches(newtext, newpat, RegexOptions.IgnoreCase);
                 for (int i = 0; i < col.Count; i++)
                 {
-                    string newx123 = col[i].Value.ToLower();
-                    if (newx123.IndexOf(".jpg") > 0 || newx123.IndexOf(".gif") > 0 || newx123.IndexOf(".tif") > 0 || newx123.IndexOf(".png") > 0 || newx123.IndexOf(".bmp") > 0 || newx123.IndexOf(".jpeg") > 0)
+                    string lowurl = col[i].Value.ToLower();
+                    if (lowurl.IndexOf(".jpg") > 0 || lowurl.IndexOf(".gif") > 0 || lowurl.IndexOf(".tif") > 0 || lowurl.IndexOf(".png") > 0 || lowurl.IndexOf(".bmp") > 0 || lowurl.IndexOf(".jpeg") > 0)
                     {
-                        int aa123ii = col[i].Value.Length;
-                        aa123ii--;
+                        int len = col[i].Value.Length;
+                        len--;
                         // This drops the terminating quote or whitespace character taken by the
                         // match.
-                        string jpginfo = col[i].Value.Substring(0, aa123ii);
-                        if (aa123ii > 5)
+                        string jpginfo = col[i].Value.Substring(0, len);
+                        if (len > 5)
                         {
                             // This strips the 400x400 thumbnail suffix. Example:
                             // "a.jpg_400x400.jpg" becomes "a.jpg".
@@ -531,13 +531,13 @@ namespace lansalor
                                     jpginfo = jpginfo.Replace(col1[0].Value, ".");
                                 }
                             }
-                            int aa123iii = jpgtofilename(jpginfo).Length;
+                            int namelen = jpgtofilename(jpginfo).Length;
                             // An image is kept when it comes from a listed host or its file name
                             // is longer than 25 characters. Its file name must also not already
                             // appear in newstr, so each picture is listed once.
-                            bool newturstrboo = (newx123.IndexOf("aliimg.com/img/ibank") > 0 //店铺首页装修图片
-                                || aa123iii > 25 //图片名很大
-                                || newx123.IndexOf("aobaocdn.com/imgextra") > 0 //细节图片
+                            bool newturstrboo = (lowurl.IndexOf("aliimg.com/img/ibank") > 0 //店铺首页装修图片
+                                || namelen > 25 //图片名很大
+                                || lowurl.IndexOf("aobaocdn.com/imgextra") > 0 //细节图片
                                 ) && newstr.IndexOf("/" + jpgtofilename(jpginfo)) < 1;
                             newturstrboo = newturstrboo && jpginfo.IndexOf(".alicdn.com/tps") < 0;//运营平台配置文件
                             newturstrboo = newturstrboo && jpginfo.IndexOf("taobaocdn.com/app") < 0; //手机端
@@ -571,12 +571,12 @@ namespace lansalor
                 newx = ss;
                 if (newx != "")
                 {
-                    string[] str123 = Regex.Split(newx, "/", RegexOptions.IgnoreCase);
-                    for (int i798 = 0; i798 < str123.Length; i798++)
+                    string[] parts = Regex.Split(newx, "/", RegexOptions.IgnoreCase);
+                    for (int i = 0; i < parts.Length; i++)
                     {
-                        if (str123[i798].IndexOf("?") > 0 || str123[i798].IndexOf("?") > 0 || i798 == str123.Length - 1)
+                        if (parts[i].IndexOf("?") > 0 || parts[i].IndexOf("?") > 0 || i == parts.Length - 1)
                         {
-                            newx = str123[i798];
+                            newx = parts[i];
                             break;
                         }
 
@@ -899,22 +899,22 @@ namespace lansalor
         {
             string newpat = "<a\\s*[^>]*>([\\s\\S]+?)</a>";
             MatchCollection col = Regex.Matches(newtext, newpat, RegexOptions.IgnoreCase);
-            for (int i4 = 0; i4 < col.Count; i4++)
+            for (int i = 0; i < col.Count; i++)
             {
                 // Nothing is removed while itemid is empty. Only anchors longer than 83 characters
                 // are checked: Length - 3 > 80.
-                if (itemid != "" && col[i4].Value.Length - 3 > 80 && itemid.Length < 80)
+                if (itemid != "" && col[i].Value.Length - 3 > 80 && itemid.Length < 80)
                 {
-                    newpat = col[i4].Value;
-                    bool cccc =  newpat.IndexOf("detail") > 0 || newpat.IndexOf("item") > 0;
-                    if (cccc)
+                    newpat = col[i].Value;
+                    bool istrue =  newpat.IndexOf("detail") > 0 || newpat.IndexOf("item") > 0;
+                    if (istrue)
                     {
                         // An anchor mentioning "detail" or "item" is removed unless it points to
                         // the current item, by "&id=", "?id=" or "<id>.html".
-                        cccc = newpat.IndexOf("&id=" + itemid) > 0 || newpat.IndexOf("?id=" + itemid) > 0 || newpat.IndexOf(itemid + ".html") > 0;
-                        if (!cccc)
+                        istrue = newpat.IndexOf("&id=" + itemid) > 0 || newpat.IndexOf("?id=" + itemid) > 0 || newpat.IndexOf(itemid + ".html") > 0;
+                        if (!istrue)
                         {
-                            newtext = newtext.Replace(col[i4].Value, "");
+                            newtext = newtext.Replace(col[i].Value, "");
                         }
                     }
                 }
@@ -1313,16 +1313,16 @@ namespace lansalor
         }
         private void bt2_Click(object sender, EventArgs e)
         {
-            FolderBrowserDialog openFileDialog1 = new FolderBrowserDialog();
-            openFileDialog1.SelectedPath = @"C:";//初始选择
-            openFileDialog1.ShowNewFolderButton = true; //显示新建文件按钮
-            openFileDialog1.Description = "请选择输出目录";
-            if (openFileDialog1.ShowDialog() == DialogResult.OK)
+            FolderBrowserDialog folderDialog = new FolderBrowserDialog();
+            folderDialog.SelectedPath = @"C:";//初始选择
+            folderDialog.ShowNewFolderButton = true; //显示新建文件按钮
+            folderDialog.Description = "请选择输出目录";
+            if (folderDialog.ShowDialog() == DialogResult.OK)
             {
-                tb2.Text = openFileDialog1.SelectedPath;
+                tb2.Text = folderDialog.SelectedPath;
                 // The dialog path is saved and then shown. The text change also sets tb2change, so
                 // xmulu saves it once more.
-                tb2.Text = readandsavepath("3", openFileDialog1.SelectedPath, "GB2312");
+                tb2.Text = readandsavepath("3", folderDialog.SelectedPath, "GB2312");
             }
         }
         private void bt1_Click(object sender, EventArgs e)
