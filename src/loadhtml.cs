@@ -16,14 +16,12 @@ namespace lansalor
             // title returns ".." instead of throwing.
             str = str + "<title>..</title>";
 
-                int i11;
-                i11 = (str.IndexOf("<title>") + 7);
-                int k11;
-                k11 = (str.IndexOf("</title>"));
+                int start;
+                start = (str.IndexOf("<title>") + 7);
+                int end;
+                end = (str.IndexOf("</title>"));
 
-                string DD11 = "";
-                DD11 = str.Substring(i11, k11 - i11);
-                return DD11;
+                return str.Substring(start, end - start);
         }
         //抓分量
         public static string http_price(string str, string url)
