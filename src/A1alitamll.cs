@@ -296,14 +296,14 @@ namespace lansalor
                     && itemid.Length < 80)
                 {
                     p = m[i].Value;
-                    bool aaa=(p.IndexOf("detail") > 0 || p.IndexOf("item") > 0) && p.IndexOf("href=\"http") > 0;
-                    if (aaa)
+                    bool istrue=(p.IndexOf("detail") > 0 || p.IndexOf("item") > 0) && p.IndexOf("href=\"http") > 0;
+                    if (istrue)
                     {
                         // An item or detail link survives only if it points at this product's id
                         // or is an in-page "#" link. Links to other products are cut from the
                         // description.
-                        aaa= p.IndexOf("&id=" + itemid) > 0 || p.IndexOf("?id=" + itemid) > 0||p.IndexOf("href=\"#")>0 || p.IndexOf(itemid + ".html") > 0;
-                        if (!aaa)
+                        istrue= p.IndexOf("&id=" + itemid) > 0 || p.IndexOf("?id=" + itemid) > 0||p.IndexOf("href=\"#")>0 || p.IndexOf(itemid + ".html") > 0;
+                        if (!istrue)
                         {
                             newtext = newtext.Replace(m[i].Value, "");
                         }
@@ -326,15 +326,15 @@ namespace lansalor
                 url = Regex.Replace(url, "offer/", "?&&id=", RegexOptions.IgnoreCase);
                 url = Regex.Replace(url, ".htm", "&&&&", RegexOptions.IgnoreCase);
             }
-            int sss = 0;
-            sss = url.IndexOf("?id=");
-            if (sss <= 0)
+            int indexofc = 0;
+            indexofc = url.IndexOf("?id=");
+            if (indexofc <= 0)
             {
-                sss = url.IndexOf("&id=");
+                indexofc = url.IndexOf("&id=");
             }
-            if (sss > 0)
+            if (indexofc > 0)
             {
-                itemid = url.Substring(sss + 4, url.Length - sss - 4);
+                itemid = url.Substring(indexofc + 4, url.Length - indexofc - 4);
             }
             // Appending "&" guarantees a terminator for the cut below. When no id is present, the
             // result is "".
@@ -535,19 +535,19 @@ namespace lansalor
                             // A link is kept if it is a known photo store or has a long file name
                             // (over 25 characters), and if its file name has not already been
                             // collected. This removes duplicates within one call.
-                            bool ddd =(jpglist.IndexOf("aliimg.com/img/ibank") > 0
+                            bool istrue =(jpglist.IndexOf("aliimg.com/img/ibank") > 0
                                 || jgs > 25
                                     || jpglist.IndexOf("aobaocdn.com/imgextra") > 0)
                                    && str.IndexOf("/" + jpgtofilename(srt)) < 1;
                             // Decorative images from shop asset and app hosts, and summary
                             // thumbnails, are excluded.
-                            ddd = ddd && srt.IndexOf(".alicdn.com/tps") < 0;
-                            ddd = ddd && srt.IndexOf("taobaocdn.com/app") < 0;
-                            ddd = ddd && srt.Length < 500;
-                            ddd = ddd && srt.IndexOf("img.taobao.com") < 0;
-                            ddd = ddd && srt.IndexOf(".summ.jpg") < 0;//防止其他版图片
-                            ddd = ddd && jpglist.IndexOf("assets.alicdn.com/app") < 0;//防止其他版图片
-                            if (ddd)
+                            istrue = istrue && srt.IndexOf(".alicdn.com/tps") < 0;
+                            istrue = istrue && srt.IndexOf("taobaocdn.com/app") < 0;
+                            istrue = istrue && srt.Length < 500;
+                            istrue = istrue && srt.IndexOf("img.taobao.com") < 0;
+                            istrue = istrue && srt.IndexOf(".summ.jpg") < 0;//防止其他版图片
+                            istrue = istrue && jpglist.IndexOf("assets.alicdn.com/app") < 0;//防止其他版图片
+                            if (istrue)
                             {
                                 str = str + srt + Environment.NewLine;
                             }

@@ -189,13 +189,13 @@ namespace lansalor
 
         public string B_zhanshi(string shtml, string url)
         {
-            string Modified7 = "";
+            string z_shtml = "";
             string newhtml1 = shtml;//完整的原HTML，包括描述
             string newhtml2 = shtml;//完整的原HTML，不包括描述
 
             if (shtml.IndexOf("jpg") < 0 && shtml.IndexOf("c.aliimg.com") < 0)
             {
-                Modified7 = "";
+                z_shtml = "";
             }
 
             string pattenA = "<ul id=\"J_UlThum(.|\n)*(</ul>)+?";//只匹配01
@@ -205,27 +205,27 @@ namespace lansalor
                 && mitemA[0].Value.IndexOf("cdn.com/imgextra") > 0
                 && mitemA[0].Value.IndexOf(".jpg") > 0)
             {
-                Modified7 = Modified7 + mitemA[0].Value;
+                z_shtml = z_shtml + mitemA[0].Value;
                 //匹配出新的非描述l代码
-                newhtml2 = newhtml1.Replace(Modified7, "");
+                newhtml2 = newhtml1.Replace(z_shtml, "");
             }
 
-            if (Modified7 == "")
+            if (z_shtml == "")
             {
-                Modified7 = Modified7 + beiyong(newhtml2, url);
+                z_shtml = z_shtml + beiyong(newhtml2, url);
             }
             // Rewritten addresses contain ".alicdn.com/tps". jpg_to_url drops those, so they never
             // reach the download list.
-            Modified7 = Modified7.Replace("cdn.com/bao/uploaded", ".alicdn.com/tps/");
-            return Modified7;
+            z_shtml = z_shtml.Replace("cdn.com/bao/uploaded", ".alicdn.com/tps/");
+            return z_shtml;
         }
         //AAA库存只获取产品图片ailibaba_html
         public string A_zhutu(string shtml, string url)
         {
-            string Modified6 = "";
+            string z_shtml = "";
             if (shtml.IndexOf("jpg") < 0 && shtml.IndexOf("cdn.com/bao/uploaded") < 0)
             {
-                Modified6 = "";
+                z_shtml = "";
             }
 
             if (shtml.IndexOf("cdn.com/bao") > 0
@@ -242,13 +242,13 @@ namespace lansalor
                             && url.IndexOf("taobao.com") > 0
                             && mitemA[i].Value.IndexOf("cdn.com/bao/uploade") > 0)
                         {
-                            Modified6 = Modified6 + mitemA[i];
+                            z_shtml = z_shtml + mitemA[i];
                         }
 
                     }//for
                 }
             }//if 
-            return Modified6;
+            return z_shtml;
         }
         //AAA只抓co_beight
         public string miaoshu_html(string newtext)
@@ -341,7 +341,7 @@ namespace lansalor
         //截取网址ID
         public string get_itemid(string url)
         {
-            string Modified4 = null;
+            string itemid = null;
             if (url.IndexOf("detail.1688.com") > 0
                 && url.IndexOf(".html") > 0)
             {
@@ -356,15 +356,15 @@ namespace lansalor
             }
             if (i_what > 0)
             {
-                Modified4 = url.Substring(i_what + 4, url.Length - i_what - 4);
+                itemid = url.Substring(i_what + 4, url.Length - i_what - 4);
             }
-            Modified4 = Modified4 + "&";
-            int i_one = Modified4.IndexOf("&");
+            itemid = itemid + "&";
+            int i_one = itemid.IndexOf("&");
             if (i_one >= 0)
             {
-                Modified4 = Modified4.Substring(0, i_one);
+                itemid = itemid.Substring(0, i_one);
             }
-            return Modified4;
+            return itemid;
         }
         /// <summary>
         /// Example: root "D:\down" with a taobao id of 456 gives "D:\down\TaoBao_456\". Doubled
