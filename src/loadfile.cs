@@ -232,8 +232,8 @@ namespace lansalor
             newtext = newtext.Replace(")", "\")");     
             if (newtext.IndexOf("http") >= 0)
             {
-                string doc_baseurl = "http(.*?)['\"^\\s]";
-                MatchCollection Matchesm = Regex.Matches(newtext, doc_baseurl, RegexOptions.IgnoreCase);
+                string regex = "http(.*?)['\"^\\s]";
+                MatchCollection Matchesm = Regex.Matches(newtext, regex, RegexOptions.IgnoreCase);
                 for (int index = 0; index < Matchesm.Count; index++)
                 {
                     string str3 = Matchesm[index].Value.ToLower();
